@@ -68,7 +68,7 @@ namespace WinPhoneInfo
             // thank-you message would also disable reporting.
             if (this.ErrorMessageTextBlock.Text == THANK_YOU_MESSAGE)
             {
-                AppBarIconReport.IsEnabled = false;
+                ((ApplicationBarIconButton)ApplicationBar.Buttons[0]).IsEnabled = false;
             }
         }
     }
