@@ -30,6 +30,8 @@ namespace WinPhoneInfo
         {
             base.OnNavigatedTo(e);
 
+            AdControl1.AdRefreshed += AdControl1_AdRefreshed;
+            AdControl1.ErrorOccurred += AdControl1_ErrorOccurred;
             DeviceTotalMemoryTextBlock.Text = _memoryInfo.TotalDeviceMemory;
             _memoryUsageTimer.Tick += _memoryUsageTimer_Tick;
             _memoryUsageTimer.Start();

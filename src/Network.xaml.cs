@@ -29,11 +29,6 @@ namespace WinPhoneInfo
         /// </summary>
         BackgroundWorker _backgroundWorker;
 
-        /// <summary>
-        /// Subscribes to connectivity changes once per page instance, but OnNavigatedFrom
-        /// unsubscribes and OnNavigatedTo never resubscribes, so after returning to the page it
-        /// refreshes only on navigation.
-        /// </summary>
         public Network()
         {
             InitializeComponent();
@@ -42,9 +37,6 @@ namespace WinPhoneInfo
             {
                 AdControl1.Visibility = Visibility.Collapsed;
             }
-
-            // Add event handler for network status change
-            DeviceNetworkInformation.NetworkAvailabilityChanged += new EventHandler<NetworkNotificationEventArgs>(DeviceNetworkInformation_NetworkAvailabilityChanged);
 
             // Network interface data
             _networkInterfaces = new ObservableCollection<NetworkInterfaceInfoFormatted>();
@@ -60,6 +52,9 @@ namespace WinPhoneInfo
 
             AdControl1.AdRefreshed += AdControl1_AdRefreshed;
             AdControl1.ErrorOccurred += AdControl1_ErrorOccurred;
+
+            // Add event handler for network status change; OnNavigatedFrom removes it
+            DeviceNetworkInformation.NetworkAvailabilityChanged += new EventHandler<NetworkNotificationEventArgs>(DeviceNetworkInformation_NetworkAvailabilityChanged);
 
             // CancelAsync only sets CancellationPending; a running DoWork keeps going, since it
             // checks e.Cancel, not the pending flag.
