@@ -86,7 +86,7 @@ namespace WinPhoneInfo
             {
                 e.Handled = true;
                 ErrorPage.exception = e.Exception;
-                (RootVisual as PhoneApplicationFrame).Source = new Uri("/ErrorPage.xaml", UriKind.Relative);
+                RootFrame.Source = new Uri("/ErrorPage.xaml", UriKind.Relative);
             }
         }
 
@@ -101,7 +101,7 @@ namespace WinPhoneInfo
             {
                 e.Handled = true;
                 ErrorPage.exception = e.ExceptionObject;
-                (RootVisual as PhoneApplicationFrame).Source = new Uri("/ErrorPage.xaml", UriKind.Relative);
+                RootFrame.Source = new Uri("/ErrorPage.xaml", UriKind.Relative);
             }
         }
         #endregion

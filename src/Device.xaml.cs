@@ -62,6 +62,8 @@ namespace WinPhoneInfo
         /// </summary>
         private void AdControl1_AdRefreshed(object sender, EventArgs e)
         {
+            if (App.HideAds)
+                return;
             AdControl1.Visibility = System.Windows.Visibility.Visible;
             AdDuplexAdControl1.Visibility = System.Windows.Visibility.Collapsed;
         }
@@ -71,6 +73,8 @@ namespace WinPhoneInfo
         /// </summary>
         private void AdControl1_ErrorOccurred(object sender, AdErrorEventArgs e)
         {
+            if (App.HideAds)
+                return;
             AdControl1.Visibility = System.Windows.Visibility.Collapsed;
             AdDuplexAdControl1.Visibility = System.Windows.Visibility.Visible;
         }

@@ -1242,6 +1242,8 @@ namespace WinPhoneInfo
         /// </summary>
         private void AdControl1_AdRefreshed(object sender, EventArgs e)
         {
+            if (App.HideAds)
+                return;
             AdControl1.Visibility = Visibility.Visible;
             AdDuplexAdControl1.Visibility = Visibility.Collapsed;
         }
@@ -1251,6 +1253,8 @@ namespace WinPhoneInfo
         /// </summary>
         private void AdControl1_ErrorOccurred(object sender, AdErrorEventArgs e)
         {
+            if (App.HideAds)
+                return;
             AdControl1.Visibility = Visibility.Collapsed;
             AdDuplexAdControl1.Visibility = Visibility.Visible;
         }

@@ -176,6 +176,8 @@ namespace WinPhoneInfo
         /// </summary>
         private void AdControl1_AdRefreshed(object sender, EventArgs e)
         {
+            if (App.HideAds)
+                return;
             AdControl1.Visibility = Visibility.Visible;
             AdDuplexAdControl1.Visibility = Visibility.Collapsed;
         }
@@ -186,6 +188,8 @@ namespace WinPhoneInfo
         /// </summary>
         private void AdControl1_ErrorOccurred(object sender, AdErrorEventArgs e)
         {
+            if (App.HideAds)
+                return;
             AdControl1.Visibility = Visibility.Collapsed;
             AdDuplexAdControl1.Visibility = Visibility.Visible;
         }

@@ -47,12 +47,16 @@ namespace WinPhoneInfo
 
         private void AdControl1_AdRefreshed(object sender, EventArgs e)
         {
+            if (App.HideAds)
+                return;
             AdControl1.Visibility = System.Windows.Visibility.Visible;
             AdDuplexAdControl1.Visibility = System.Windows.Visibility.Collapsed;
         }
 
         private void AdControl1_ErrorOccurred(object sender, AdErrorEventArgs e)
         {
+            if (App.HideAds)
+                return;
             AdControl1.Visibility = System.Windows.Visibility.Collapsed;
             AdDuplexAdControl1.Visibility = System.Windows.Visibility.Visible;
         }

@@ -22,8 +22,7 @@ namespace WinPhoneInfo
         {
             InitializeComponent();
 
-            // Collapsing here is undone by the AdRefreshed handler, which makes the control
-            // visible again whenever an ad refreshes.
+            // The ad handlers leave both ad controls collapsed while App.HideAds is set.
             if (App.HideAds)
                 AdControl1.Visibility = Visibility.Collapsed;
 
@@ -193,12 +192,16 @@ namespace WinPhoneInfo
 
         private void AdControl1_AdRefreshed(object sender, EventArgs e)
         {
+            if (App.HideAds)
+                return;
             AdControl1.Visibility = Visibility.Visible;
             AdDuplexAdControl1.Visibility = Visibility.Collapsed;
         }
 
         private void AdControl1_ErrorOccurred(object sender, Microsoft.Advertising.AdErrorEventArgs e)
         {
+            if (App.HideAds)
+                return;
             AdControl1.Visibility = Visibility.Collapsed;
             AdDuplexAdControl1.Visibility = Visibility.Visible;
         }

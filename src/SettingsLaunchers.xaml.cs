@@ -37,11 +37,10 @@ namespace WinPhoneInfo
                         case "WiFi":
                             settingsTask.ConnectionSettingsType = ConnectionSettingsType.WiFi;
                             break;
-                        // An unknown value still shows the settings task afterwards, with its
-                        // default connection type.
+                        // An unknown value shows the error and opens no settings task.
                         default:
                             MessageBox.Show("Settings task not recognized.", "Error", MessageBoxButton.OK);
-                            break;
+                            return;
                     }
                     // Set before Show because showing the task moves the app to the background.
                     App.OkToClose = true;
@@ -52,7 +51,7 @@ namespace WinPhoneInfo
             }
             else
             {
-                NavigationService.Navigate(new Uri("StartScreen"));
+                NavigationService.Navigate(new Uri("StartScreen", UriKind.Relative));
             }
         }
     }

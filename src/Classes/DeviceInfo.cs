@@ -16,9 +16,9 @@ namespace WinPhoneInfo.Classes
         {
             get
             {
-                // TickCount is milliseconds since boot as a signed int, so the value goes negative
-                // after about 24.9 days of uptime.
-                TimeSpan up = TimeSpan.FromMilliseconds(Environment.TickCount);
+                // TickCount is milliseconds since boot as a signed int; read as unsigned it stays
+                // right for about 49.7 days of uptime.
+                TimeSpan up = TimeSpan.FromMilliseconds((uint)Environment.TickCount);
                 // Example: 90061000 ms gives "1 days, 1 hours, 1 minutes, 1 seconds".
                 return String.Format("{0} days, {1} hours, {2} minutes, {3} seconds", up.Days, up.Hours, up.Minutes, up.Seconds);
             }

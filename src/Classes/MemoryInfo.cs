@@ -39,10 +39,12 @@ namespace WinPhoneInfo.Classes
         {
             get
             {
-                IsolatedStorageFile isoStore = IsolatedStorageFile.GetUserStoreForApplication();
-                double val = isoStore.AvailableFreeSpace;
-                val = val/1073741824;
-                return val.ToString("#0.00") + " GB" ?? "-";
+                using (IsolatedStorageFile isoStore = IsolatedStorageFile.GetUserStoreForApplication())
+                {
+                    double val = isoStore.AvailableFreeSpace;
+                    val = val/1073741824;
+                    return val.ToString("#0.00") + " GB" ?? "-";
+                }
             }
 
         }
