@@ -43,7 +43,7 @@ namespace WinPhoneInfo
         {
             AdControl1.AdRefreshed -= AdControl1_AdRefreshed;
             AdControl1.ErrorOccurred -= AdControl1_ErrorOccurred;
-            _memoryUsageTimer.Tick -= _memoryUsageTimer_Tick; ;
+            _memoryUsageTimer.Tick -= _memoryUsageTimer_Tick;
             _memoryUsageTimer.Stop();
 
 
