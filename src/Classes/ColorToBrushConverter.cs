@@ -18,7 +18,7 @@ namespace WinPhoneInfo.Classes
 
             if (c.HasValue)
             {
-                return new SolidColorBrush((Color)value);
+                return new SolidColorBrush(c.Value);
             }
             if (value is string)
             {

@@ -21,7 +21,7 @@ namespace WinPhoneInfo.Classes
                 return value.ToString();
             }
             // A null value with a format still formats, leaving the placeholder empty.
-            return string.Format(CultureInfo.CurrentCulture, parameter.ToString(), new object[] { value });
+            return string.Format(CultureInfo.CurrentCulture, parameter.ToString(), value);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
